@@ -107,8 +107,7 @@ namespace LogisticRegressionClassifier
             double[] DataColumnMean = new double[Dx + 1];
             double[] DataColumnSTD = new double[Dx + 1];
             MyML.ZScoreNormalizeData(AllXY, ref NormXY, ref DataColumnMean, ref DataColumnSTD);
-            // This path is fixed and does not depend on DataDiskLoc.
-            MyMatrix.WriteMatrixToCsvFile(NormXY, "D:/DataSet/NormData.csv");
+            MyMatrix.WriteMatrixToCsvFile(NormXY, DataDiskLoc + "NormData.csv");
 
             double[,] Xtr = new double[Nd, Dx];
             double[,] Xte = new double[Nd, Dx];
