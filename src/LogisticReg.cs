@@ -416,9 +416,9 @@ namespace LogisticRegressionClassifier
                 // Computes (X^T R X)^-1 X^T, a (Dx+1) by Nd_tr matrix, from the bias-extended
                 // inputs.
                 double[,] DeltaW_1 = MyMatrix.MultiplyMatrix(MyMatrix.MatrixInverse(MyMatrix.MultiplyMatrix(MyMatrix.MultiplyMatrix(Xtr_T, Hessian_Mat), Xtr_brr)) , Xtr_T);
-                // The residual is taken against the rounded predictions, so correctly classified
-                // samples contribute zero to the step.
-                double[,] DeltaW_2 = MyMatrix.Substract2Matrix(Ytr, Ytrp);
+                // The residual is taken against the predicted probabilities, as the Newton step of
+                // the log-likelihood needs.
+                double[,] DeltaW_2 = MyMatrix.Substract2Matrix(Ytr, Theta);
                 double[,] DeltaW = MyMatrix.MultiplyMatrix(DeltaW_1, DeltaW_2);
                 // Transposed into a single row so it lines up with w.
                 DeltaW = MyMatrix.TransposeMatrix(DeltaW);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -20,6 +21,24 @@ namespace LogisticRegressionClassifier.Tests
             string[] TrainTestPerf = File.ReadAllLines(Folder + "SaveResult_AllData/TrainTestPerf.csv");
             Assert.Equal(18, TrainTestPerf.Length);
             Assert.Equal("100", TrainTestPerf[4]);
+        }
+
+        [Fact]
+        public void RunWithAllData_NR_FindsTheBestSplitOfOverlappingClasses()
+        {
+            string Folder = TestData.NewFolder();
+            string Labels = "01010101001";
+            File.WriteAllLines(Folder + "data.csv", Enumerable.Range(0, 11).Select(nd => (nd + 1) + "," + Labels[nd]));
+
+            // The start weights are random, so a few runs; a step taken against rounded predictions
+            // misses this split in most of them.
+            for (int run = 0; run < 5; run++)
+            {
+                LogisticReg.RunWithAllData_2Class(Folder, "data.csv", 11, 1, "NR", 0.1, 100);
+
+                // The likelihood is highest where only the last sample is put in class 1: 7 of 11 right.
+                Assert.Equal(700.0 / 11, double.Parse(File.ReadAllLines(Folder + "SaveResult_AllData/TrainTestPerf.csv")[4], CultureInfo.InvariantCulture), 10);
+            }
         }
 
         [Fact]
