@@ -14,9 +14,9 @@ namespace LogisticRegressionClassifier
         {
             double[,] Best_W = MyMatrix.CopyMatrixValue(Form1.GlobalVar.W);
             int Dx_brr = Best_W.GetLength(1);
+            this.chart2.Series["LR_W"].Points.Clear();
             for (int dx_brr = 0; dx_brr < Dx_brr; dx_brr++)
             {
-                // Each click adds another set of points, and this handler never clears the series.
                 this.chart2.Series["LR_W"].Points.AddXY(Convert.ToDouble(dx_brr), Best_W[0, dx_brr]);
             }
             // For 17 weights the x axis runs from -1 to 17, leaving one unit of margin around
