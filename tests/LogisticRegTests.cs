@@ -36,7 +36,7 @@ namespace LogisticRegressionClassifier.Tests
             {
                 LogisticReg.RunWithAllData_2Class(Folder, "data.csv", 11, 1, "NR", 0.1, 100);
 
-                // The likelihood is highest where only the last sample is put in class 1: 7 of 11 right.
+                // No split does better than putting only the last sample in class 1: 7 of 11 right.
                 Assert.Equal(700.0 / 11, double.Parse(File.ReadAllLines(Folder + "SaveResult_AllData/TrainTestPerf.csv")[4], CultureInfo.InvariantCulture), 10);
             }
         }
