@@ -13,15 +13,15 @@ namespace LogisticRegressionClassifier
         private void Show_Model_W_Butt_Click(object sender, EventArgs e)
         {
             double[,] Best_W = MyMatrix.CopyMatrixValue(Form1.GlobalVar.W);
-            int Dx_brr = Best_W.GetLength(1);
+            int Dx_bias = Best_W.GetLength(1);
             this.chart2.Series["LR_W"].Points.Clear();
-            for (int dx_brr = 0; dx_brr < Dx_brr; dx_brr++)
+            for (int dx_bias = 0; dx_bias < Dx_bias; dx_bias++)
             {
-                this.chart2.Series["LR_W"].Points.AddXY(Convert.ToDouble(dx_brr), Best_W[0, dx_brr]);
+                this.chart2.Series["LR_W"].Points.AddXY(Convert.ToDouble(dx_bias), Best_W[0, dx_bias]);
             }
             // For 17 weights the x axis runs from -1 to 17, leaving one unit of margin around
             // indices 0 to 16.
-            this.chart2.ChartAreas[0].AxisX.Maximum = Convert.ToDouble(Dx_brr - 1 + 1);
+            this.chart2.ChartAreas[0].AxisX.Maximum = Convert.ToDouble(Dx_bias - 1 + 1);
             this.chart2.ChartAreas[0].AxisX.Minimum = -1.0f; 
             
         }

@@ -18,17 +18,17 @@ namespace LogisticRegressionClassifier
             // Takes the data already in memory, labels 0 or 1, and writes the best-so-far accuracy
             // per epoch to Result_Loc + "/TrainingProgress.csv".
             int Nd = Xtr.GetLength(0);
-            double[,] Xtr_brr = MyML.AddBiasToXtr(Xtr);
-            int Num_brr = Xtr_brr.GetLength(1);
+            double[,] Xtr_bias = MyML.AddBiasToXtr(Xtr);
+            int Num_bias = Xtr_bias.GetLength(1);
             System.Random rand_01 = new System.Random();
             // The start weights are random and the generator is unseeded, so two calls on the same
             // data can return different weights.
-            double[,] w = MyMatrix.GenerateStandardGaussianRandMatrix(1, Num_brr, 0.0f, 1.0f, rand_01);
+            double[,] w = MyMatrix.GenerateStandardGaussianRandMatrix(1, Num_bias, 0.0f, 1.0f, rand_01);
             // Best_w starts as the random start weights, so these are returned if no epoch ever
             // beats the starting accuracy.
             double[,] Best_w = MyMatrix.CopyMatrixValue(w); 
             double[,] w_T = MyMatrix.TransposeMatrix(w);
-            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_brr, w_T));
+            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_bias, w_T));
             double[,] Ytrp = new double[Nd, 1];
             for (int nd = 0; nd < Nd; nd++)
             {
@@ -48,7 +48,7 @@ namespace LogisticRegressionClassifier
                     // Each epoch makes Nd independent random draws, so a sample can be visited
                     // twice in one epoch and another not at all.
                     int sample_index = MyMatrix.Randi(0, Nd - 1, rand_01);
-                    double[,] xn = MyMatrix.ExtractMatrixRow(Xtr_brr, sample_index);
+                    double[,] xn = MyMatrix.ExtractMatrixRow(Xtr_bias, sample_index);
                     double WX = MyMatrix.DotProduct2Matrix(w, xn);
                     WX = MyANN.SigmoidFunctionScalar(WX);
                     // Logistic regression gradient step: w += eta * (y - sigmoid(w.x)) * x. For y
@@ -293,9 +293,9 @@ namespace LogisticRegressionClassifier
         /// <param name="X">The input of the predictive (or testing) data.</param>
         public static double[,] PredictLR_2Class_Model(double[,] Best_w, double[,] X)
         {
-            double[,] X_brr = MyML.AddBiasToXtr(X);
+            double[,] X_bias = MyML.AddBiasToXtr(X);
             double[,] Best_w_T = MyMatrix.TransposeMatrix(Best_w);
-            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(X_brr, Best_w_T));
+            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(X_bias, Best_w_T));
             int Nd = X.GetLength(0);
             double[,] Yp = new double[Nd, 1];
             for (int nd = 0; nd < Nd; nd++)
@@ -308,9 +308,9 @@ namespace LogisticRegressionClassifier
         }
         public static double[,] PredictClassProb_2Class(double[,] Best_w, double[,] X)
         {
-            double[,] X_brr = MyML.AddBiasToXtr(X);
+            double[,] X_bias = MyML.AddBiasToXtr(X);
             double[,] Best_w_T = MyMatrix.TransposeMatrix(Best_w);
-            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(X_brr, Best_w_T));
+            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(X_bias, Best_w_T));
             int Nd = X.GetLength(0);
             double[,] Pred_Prob = new double[Nd, 2];
             for (int nd = 0; nd < Nd; nd++)
@@ -326,13 +326,13 @@ namespace LogisticRegressionClassifier
         {
             double[,] Xtr = MyMatrix.GetMatrixFromCsvFile(DataWriteLoc + "Xtr.csv", Nd_tr, Dx);
             double[,] Ytr = MyMatrix.GetMatrixFromCsvFile(DataWriteLoc + "Ytr.csv", Nd_tr, 1);
-            double[,] Xtr_brr = MyML.AddBiasToXtr(Xtr);
-            int Num_brr = Xtr_brr.GetLength(1);
+            double[,] Xtr_bias = MyML.AddBiasToXtr(Xtr);
+            int Num_bias = Xtr_bias.GetLength(1);
             System.Random rand_01 = new System.Random();
-            double[,] w = MyMatrix.GenerateStandardGaussianRandMatrix(1, Num_brr, 0.0f, 1.0f, rand_01);
+            double[,] w = MyMatrix.GenerateStandardGaussianRandMatrix(1, Num_bias, 0.0f, 1.0f, rand_01);
             double[,] Best_w = MyMatrix.CopyMatrixValue(w); 
             double[,] w_T = MyMatrix.TransposeMatrix(w);
-            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_brr, w_T));
+            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_bias, w_T));
             double[,] Ytrp = new double[Nd_tr, 1];
             for (int nd = 0; nd < Nd_tr; nd++)
             {
@@ -348,7 +348,7 @@ namespace LogisticRegressionClassifier
                 for (int nd = 0; nd < Nd_tr; nd++)
                 {
                     int sample_index = MyMatrix.Randi(0, Nd_tr - 1, rand_01);
-                    double[,] xn = MyMatrix.ExtractMatrixRow(Xtr_brr, sample_index);
+                    double[,] xn = MyMatrix.ExtractMatrixRow(Xtr_bias, sample_index);
                     double WX = MyMatrix.DotProduct2Matrix(w, xn);
                     WX = MyANN.SigmoidFunctionScalar(WX);
                     double gn = eta * (Ytr[sample_index, 0] - WX);
@@ -383,13 +383,13 @@ namespace LogisticRegressionClassifier
         {
             double[,] Xtr = MyMatrix.GetMatrixFromCsvFile(DataWriteLoc + "Xtr.csv", Nd_tr, Dx);
             double[,] Ytr = MyMatrix.GetMatrixFromCsvFile(DataWriteLoc + "Ytr.csv", Nd_tr, 1);
-            double[,] Xtr_brr = MyML.AddBiasToXtr(Xtr);
-            int Num_brr = Xtr_brr.GetLength(1);
+            double[,] Xtr_bias = MyML.AddBiasToXtr(Xtr);
+            int Num_bias = Xtr_bias.GetLength(1);
             System.Random rand_01 = new System.Random();
-            double[,] w = MyMatrix.GenerateStandardGaussianRandMatrix(1, Num_brr, 0.0f, 1.0f, rand_01);
+            double[,] w = MyMatrix.GenerateStandardGaussianRandMatrix(1, Num_bias, 0.0f, 1.0f, rand_01);
             double[,] Best_w = MyMatrix.CopyMatrixValue(w);
             double[,] w_T = MyMatrix.TransposeMatrix(w);
-            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_brr, w_T));
+            double[,] Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_bias, w_T));
             double[,] Ytrp = new double[Nd_tr, 1];
             for (int nd = 0; nd < Nd_tr; nd++)
             {
@@ -411,11 +411,11 @@ namespace LogisticRegressionClassifier
                     // zero when the sigmoid saturates at 0 or 1, so X^T R X can still be inverted.
                     Hessian_Mat[nd, nd] = (Theta[nd, 0] * (1-Theta[nd, 0])) + 1.0E-10;
                 }
-                double[,] Xtr_T = MyMatrix.TransposeMatrix(Xtr_brr);
+                double[,] Xtr_T = MyMatrix.TransposeMatrix(Xtr_bias);
                
                 // Computes (X^T R X)^-1 X^T, a (Dx+1) by Nd_tr matrix, from the bias-extended
                 // inputs.
-                double[,] DeltaW_1 = MyMatrix.MultiplyMatrix(MyMatrix.MatrixInverse(MyMatrix.MultiplyMatrix(MyMatrix.MultiplyMatrix(Xtr_T, Hessian_Mat), Xtr_brr)) , Xtr_T);
+                double[,] DeltaW_1 = MyMatrix.MultiplyMatrix(MyMatrix.MatrixInverse(MyMatrix.MultiplyMatrix(MyMatrix.MultiplyMatrix(Xtr_T, Hessian_Mat), Xtr_bias)) , Xtr_T);
                 // The residual is taken against the predicted probabilities, as the Newton step of
                 // the log-likelihood needs.
                 double[,] DeltaW_2 = MyMatrix.Substract2Matrix(Ytr, Theta);
@@ -428,7 +428,7 @@ namespace LogisticRegressionClassifier
                 w_T = MyMatrix.TransposeMatrix(w);
                 // Probabilities and predictions are refreshed after each step, so the next epoch's
                 // weights and residual use the new w.
-                Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_brr, w_T));
+                Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_bias, w_T));
                 for (int nd = 0; nd < Nd_tr; nd++)
                 {
                     Ytrp[nd, 0] = Math.Round(Theta[nd, 0]);
@@ -452,7 +452,7 @@ namespace LogisticRegressionClassifier
             double[,] Best_w_T = MyMatrix.TransposeMatrix(Best_w);
             // Recomputes the predictions with Best_w, not the last w, so the reported training
             // accuracy matches the returned weights.
-            Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_brr, Best_w_T)); 
+            Theta = MyANN.SigmoidFunctionMatrixV2(MyMatrix.MultiplyMatrix(Xtr_bias, Best_w_T)); 
             for (int nd = 0; nd < Nd_tr; nd++)
             {
                 Ytrp[nd, 0] = Math.Round(Theta[nd, 0]);

@@ -10,16 +10,16 @@ namespace LogisticRegressionClassifier
         /// </summary>
         public static double[,] AddBiasToXtr(double[,] X)
         {
-            double[,] X_brr = new double[X.GetLength(0), X.GetLength(1) + 1];
+            double[,] X_bias = new double[X.GetLength(0), X.GetLength(1) + 1];
             for (int nd = 0; nd < X.GetLength(0); nd++)
             {
-                X_brr[nd, 0] = 1.0;
+                X_bias[nd, 0] = 1.0;
                 for (int dx = 0; dx < X.GetLength(1); dx++)
                 {
-                    X_brr[nd, dx + 1] = X[nd, dx];
+                    X_bias[nd, dx + 1] = X[nd, dx];
                 }
             }
-            return X_brr;
+            return X_bias;
         }
         /// <summary>
         /// The correct-classification rate in percent.
