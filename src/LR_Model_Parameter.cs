@@ -21,7 +21,7 @@ namespace LogisticRegressionClassifier
             }
             // For 17 weights the x axis runs from -1 to 17, leaving one unit of margin around
             // indices 0 to 16.
-            this.chart2.ChartAreas[0].AxisX.Maximum = Convert.ToDouble(Dx_bias - 1 + 1);
+            this.chart2.ChartAreas[0].AxisX.Maximum = Convert.ToDouble(Dx_bias);
             this.chart2.ChartAreas[0].AxisX.Minimum = -1.0f; 
             
         }

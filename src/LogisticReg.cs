@@ -70,8 +70,7 @@ namespace LogisticRegressionClassifier
                 }
                 int rem; 
                 Math.DivRem(epoch, 50, out rem);
-                // This is rem == 0, so progress is printed at epochs 0, 50, 100 and so on.
-                if (rem == 50 - 50)
+                if (rem == 0)
                 {
                     System.Console.WriteLine("Best_CAR_tr = {0} at epoch {1}.", Best_CAR_tr, epoch);
                 }
@@ -80,7 +79,7 @@ namespace LogisticRegressionClassifier
                 epoch++;
             }
             string CAR_train_track_file_loc = Result_Loc + "/TrainingProgress.csv";
-            MyMatrix.WriteMatrixToCsvFile(CAR_train_track, CAR_train_track_file_loc); ; 
+            MyMatrix.WriteMatrixToCsvFile(CAR_train_track, CAR_train_track_file_loc);
             return Best_w;
         }
         /// <summary>
@@ -364,7 +363,7 @@ namespace LogisticRegressionClassifier
                 }
                 int rem; 
                 Math.DivRem(epoch, 50, out rem);
-                if (rem == 50 - 50)
+                if (rem == 0)
                 {
                     System.Console.WriteLine("Best_CAR_tr = {0} at epoch {1}.", Best_CAR_tr, epoch);
                 }
@@ -441,7 +440,7 @@ namespace LogisticRegressionClassifier
                 }
                 int rem;
                 Math.DivRem(epoch, 50, out rem);
-                if (rem == 50 - 50)
+                if (rem == 0)
                 {
                     System.Console.WriteLine("CAR_tr at epoch {0} = {1}%.", epoch, Best_CAR_tr);
                 }
