@@ -5,10 +5,10 @@ namespace LogisticRegressionClassifier
     class LogisticReg
     {
         /// <summary>
-        /// Only consider the 2-class case with binary label_of_target {0, 1}.
+        /// Only consider the 2-class case with binary label {0, 1}.
         /// </summary>
         /// <param name="Xtr"> The input of all training samples.</param>
-        /// <param name="Ytr">The label_of_target of all training samples.</param>
+        /// <param name="Ytr">The label of all training samples.</param>
         /// <param name="MaxEpoch">The maximal number of iteration.</param>
         /// <param name="eta">The learning rate.</param>
         /// <param name="Result_Loc">The location of the output files.</param>
@@ -286,7 +286,7 @@ namespace LogisticRegressionClassifier
 
 
         /// <summary>
-        /// Help to predict the class label_of_target of a trained 2-class logistic regression model.
+        /// Help to predict the class label of a trained 2-class logistic regression model.
         /// </summary>
         /// <param name="Best_w">The weight vector of a trained LR model.</param>
         /// <param name="X">The input of the predictive (or testing) data.</param>
@@ -479,7 +479,7 @@ namespace LogisticRegressionClassifier
             MyML.CreateTrainTestDataSets_2Class(DataLoc, Dx, Nd, ref Xtr, ref Ytr, ref Xte, ref Yte, ref Xtr_mean, ref Xtr_std);
             // When both flags are set, -1 is first mapped to 0 and then every label is reduced by
             // 1.
-            if (LabelCaseNegPos) //the label_of_target is -1 and +1
+            if (LabelCaseNegPos) //the label is -1 and +1
             {
                 for (int nd_tr = 0; nd_tr < Nd_tr; nd_tr++)
                 {
@@ -496,7 +496,7 @@ namespace LogisticRegressionClassifier
                     }
                 }
             }
-            if (LabelCase12) //the label_of_target is 1 and 2
+            if (LabelCase12) //the label is 1 and 2
             {
                 for (int nd_tr = 0; nd_tr < Nd_tr; nd_tr++)
                 {
