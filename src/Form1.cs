@@ -43,7 +43,7 @@ namespace LogisticRegressionClassifier
             }
             double eta = double.Parse(this.Eta_TextBox.Text, CultureInfo.InvariantCulture);
             int MaxEpoch = int.Parse(this.MaxEpoch_TextBox.Text, CultureInfo.InvariantCulture);
-            GlobalVar.W = LogisticReg.Train_SCG_Model(Xtr, Ytr, MaxEpoch, eta, Path.GetDirectoryName(Path.GetFullPath(DataLoc)));
+            GlobalVar.W = LogisticReg.Train_SGD_Model(Xtr, Ytr, MaxEpoch, eta, Path.GetDirectoryName(Path.GetFullPath(DataLoc)));
             this.Model_Parameter_Butt.Enabled = true;
             this.Status_Label.Text = "The model is trained; TrainingProgress.csv beside the data file shows its progress.";
         }

@@ -13,7 +13,7 @@ namespace LogisticRegressionClassifier
         /// <param name="eta">The learning rate.</param>
         /// <param name="Result_Loc">The location of the output files.</param>
         /// <returns>The weight vector of the logistic regression model.</returns>
-        public static double[,] Train_SCG_Model(double[,] Xtr, double[,] Ytr, int MaxEpoch, double eta, string Result_Loc)
+        public static double[,] Train_SGD_Model(double[,] Xtr, double[,] Ytr, int MaxEpoch, double eta, string Result_Loc)
         {
             // Takes the data already in memory, labels 0 or 1, and writes the best-so-far accuracy
             // per epoch to Result_Loc + "/TrainingProgress.csv".
